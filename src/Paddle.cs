@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Paddle : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(Input.GetMouseButton(0))
+		{
+			var p1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			// Touches outside x -3 to 6 leave the paddle where it is instead of clamping it.
+			if(p1.x < -3 || p1.x > 6)
+				return;
+			transform.position = new Vector3(p1.x, transform.position.y);
+		}
+	}
+}

@@ -1,0 +1,183 @@
+using UnityEngine;
+
+/// <summary>
+/// Draws Texture as an on-screen button and calls OnClick once when a touch or a mouse press lands
+/// on it. The pressed flag holds that state until the press ends. OnGUI can run several times per
+/// frame, so this flag is what stops OnClick from firing again during a held press.
+/// </summary>
+public class Touch : MonoBehaviour
+{
+    public delegate void Click();
+    public Texture2D Texture;
+    public Click OnClick;
+
+    public enum HOrientation
+    {
+        Left,
+        Center,
+        Right,
+        Absolute,
+        Links
+    }
+    public HOrientation HorizontalOrientation = HOrientation.Absolute;
+
+    public enum VOrientation
+    {
+        Top,
+        Center,
+        Bottom,
+        Absolute
+    }
+    public VOrientation VerticalOrientation = VOrientation.Absolute;
+
+	//Unity Editor Platzierung des Bildes
+
+    public float X = 0f;
+    public float Y = 0f;
+    
+    public float x1=0f;
+
+    public bool test = true;
+
+    public float EditorSize = 0.1f;
+
+    //pxelrects
+    private Rect LinksRect;
+    private Rect RechtsRect;
+
+    public float Scale = 1f;
+
+    protected Rect cachedScreenRect;
+    public bool pressed= false;
+
+    private void Start()
+    {
+        // These halves are measured only once, in Start, so later size or rotation changes are not
+        // picked up here.
+        LinksRect = new Rect(0, 0, Screen.width/2, Screen.height);
+        RechtsRect = new Rect(Screen.width/2, 0, Screen.width/2, Screen.height);
+    }
+
+    private Rect GetScreenRect()
+    {
+        // Without a main camera, the last rect is reused. Before any camera is found, it is an
+        // all-zero Rect.
+        if (Camera.main != null)
+        {
+            cachedScreenRect = Camera.main.pixelRect;
+        }
+        return cachedScreenRect;
+    }
+
+	void OnGUI() {
+        if (Texture != null)
+        {
+            var screenRect = GetScreenRect();
+            Vector2 size = new Vector2(Texture.width, Texture.height);
+
+            Vector2 position = Vector2.zero;
+            switch (HorizontalOrientation)
+            {
+                case HOrientation.Left:
+                    position.x = 0 + X;
+                    break;
+                case HOrientation.Center:
+                    // Button width is texture width × Screen.width × EditorSize, so it scales with
+                    // screen width. Example: 64 × 1000 × 0.01 = 640 px.
+                    position.x = screenRect.width / 2 - (size.x * Screen.width * EditorSize) / 2 + X;
+                    break;
+                case HOrientation.Right:
+                    position.x = screenRect.width - (size.x * Screen.width * EditorSize) + X;
+                    break;
+                case HOrientation.Absolute:
+                default:
+                    position.x = X;
+                    break;
+            }
+
+
+            switch (VerticalOrientation)
+            {
+                case VOrientation.Top:
+                    position.y = 0 + Y;
+                    break;
+                case VOrientation.Center:
+                    // Height also scales by Screen.width, not Screen.height, so the texture keeps
+                    // its aspect ratio.
+                    position.y = screenRect.height / 2 - size.y * Screen.width * EditorSize / 2 + Y;
+                    break;
+                case VOrientation.Bottom:
+                    position.y = screenRect.height - size.y * Screen.width * EditorSize + Y;
+                    break;
+                case VOrientation.Absolute:
+                default:
+                    position.y = Y;
+                    break;
+            }
+            
+			Rect buttonRect = new Rect(position.x, position.y, size.x * Screen.width * EditorSize, size.y * Screen.width * EditorSize);
+
+            bool pressed2 = false;
+
+            // Larger than one frame pressed is working on android, for one frame pressed use GetMouseButtonDown
+            for (var i = 0; i < Input.touchCount; ++i)
+            {   
+                var touch = Input.touches[i];
+				// Touch y counts up from the bottom, while GUI rects count down from the top, so y
+				// is flipped.
+				var t = new Vector2(touch.position.x, screenRect.height-Input.touches[i].position.y);
+				if (buttonRect.Contains(t))
+                {
+					if(!pressed){
+						// OnClick must be assigned before the first press, or calling it throws.
+						OnClick();
+					}
+					pressed = true;
+					// This marks a touch hit, so the mouse branches below do not clear pressed.
+					pressed2 = true;
+                }
+            }
+
+            // Editor
+            if (Input.touchCount == 0 &&Input.GetMouseButton(0)){
+                Vector3 mousePosition = Input.mousePosition;
+                if (buttonRect.Contains( new Vector2(mousePosition.x,screenRect.height-Input.mousePosition.y) ))
+                {
+					if(!pressed){
+						OnClick();
+					}
+					pressed = true;
+				} else {
+					if (!pressed2) 
+						pressed = false;
+				}
+			} else {
+				if (!pressed2) 
+					pressed = false;
+			}
+
+
+	// 1 Finger 2 Seiten
+
+	if (Input.touchCount == 0 && Input.GetMouseButton (0)) {
+			if (LinksRect.Contains (new Vector2 (Input.mousePosition.x, screenRect.height - Input.mousePosition.y))) {
+				if (!pressed) {
+					OnClick ();
+				}
+				pressed = true;	
+
+					Debug.Log ("Pressed");
+			} else {
+					if (!pressed2)
+						pressed = false;
+				}
+		} else {
+				if (!pressed2)
+					pressed = false;
+			}
+
+						// Adding to buttonRect.Contains(...) does not work with touches and scale stays.
+						GUI.DrawTexture(buttonRect, Texture);
+        }
+    }
+}
