@@ -19,7 +19,7 @@ public Rect ShowRect;
 
 		}
 	}
-	void onGUI(){
+	void OnGUI(){
 		if(collider.collided == true){
 			// Time stays stopped while the background is shown.
 			Time.timeScale = 0;

@@ -24,13 +24,13 @@ public class Sprites : MonoBehaviour {
 		cars = PlayerPrefs.GetInt ("Cars");
 		//get current sprite
 		spriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-		// 2 plays Rotl, 3 plays Blaul and 1 plays Gruenl. Any other value leaves the last texture
-		// in place.
-		if (cars == 2) {
-			SetTexture (Rotl);}
-		if (cars == 3) {
-			SetTexture (Blaul);}
+		// The garage's choice: 1 plays Rotl, 2 plays Blaul and 3 plays Gruenl. Any other value leaves
+		// the last texture in place.
 		if (cars == 1) {
+			SetTexture (Rotl);}
+		if (cars == 2) {
+			SetTexture (Blaul);}
+		if (cars == 3) {
 			SetTexture (Gruenl);}
 		
 	}

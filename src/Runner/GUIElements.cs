@@ -86,6 +86,7 @@ namespace Runner{
 
 				// A mouse miss must not clear a press set by a touch this frame.
 				bool t = false;
+				bool wasPressed = pressed;
 				for (int i = 0;i < Input.touchCount; i++){
 					if (btRect.Contains(Input.touches[i].position)){
 						pressed = true;
@@ -99,6 +100,10 @@ namespace Runner{
 				}
 				else if (!t){
 					pressed = false;
+				}
+				// OnClick runs once when a press begins, and only when a script has set it.
+				if (pressed && !wasPressed && OnClick != null){
+					OnClick();
 				}
 				GUI.DrawTexture(btRect, Texture);
 			}
