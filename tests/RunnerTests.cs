@@ -240,6 +240,16 @@ public class RunnerTests : Play
 		Assert.Contains("[61] Background (0, 0, 0) renderer on texture road sheet offset (0.5, 0.75)", shown);
 	}
 
+	[Fact]
+	public void R18_GameServicesPrintEachAchievementAndEachNewBestOnce()
+	{
+		var shown = Run("Runner1", "", SetScore(30), "", "", Crash, "wait 5", SetScore(40), "", "");
+
+		Assert.Equal(1, Count(shown, "Achievement: Get 30 points!"));
+		Assert.Equal(1, Count(shown, "Leaderboard: 30"));
+		Assert.Equal(1, Count(shown, "Leaderboard: 40"));
+	}
+
 	static int Sections()
 	{
 		return GameObject.FindGameObjectsWithTag("Gegner").Length
