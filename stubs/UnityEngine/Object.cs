@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the scene's objects, their components and the messages the scripts
 // receive. Plain, but each member the scripts call does its real work.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -92,7 +93,7 @@ namespace UnityEngine
 
 		internal MonoBehaviour[] Behaviours()
 		{
-			return components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c).ToArray();
+			return components.OfType<MonoBehaviour>().ToArray();
 		}
 
 		public static GameObject Find(string name)

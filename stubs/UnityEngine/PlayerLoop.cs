@@ -46,6 +46,7 @@ namespace UnityEngine
 			Time.timeScale = 1;
 			Random.generator = new System.Random(1);
 			Input.held = false;
+			GUI.calls.Clear();
 			pending = level;
 			Load();
 			for (string line; !quit && (line = input.ReadLine()) != null; )
@@ -127,7 +128,7 @@ namespace UnityEngine
 			{
 				var point = camera.ScreenToWorldPoint(Input.mousePosition);
 				var hit = scene.Where(o => o.active).SelectMany(o => o.components).FirstOrDefault(c =>
-					(c is Collider && ((Collider)c).Contains(point)) || (c is Collider2D && ((Collider2D)c).Contains(point)));
+					(c is Collider box && box.Contains(point)) || (c is Collider2D box2D && box2D.Contains(point)));
 				if (Input.up && hit != null && hit == pressedOn)
 					foreach (var behaviour in hit.gameObject.Behaviours())
 						Send(behaviour, "OnMouseUpAsButton");
