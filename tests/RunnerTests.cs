@@ -46,7 +46,7 @@ public class RunnerTests : Play
 		Run("Runner1", "", "mouse 600 300", "mouse 600 300", "mouse 600 300");
 		Assert.Equal(2, Find<Transform>("Car").position.x);
 
-		Run("Runner1", "", Crash, "mouse 600 300", "", "touch 200 300");
+		Run("Runner1", "", Crash, "mouse 600 300", "", "touch 200 300", "key RightArrow");
 		Assert.Equal(0, Find<Transform>("Car").position.x);
 		Assert.Equal(6, Find<Transform>("Klon").position.x);
 	}

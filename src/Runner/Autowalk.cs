@@ -113,7 +113,7 @@ public class Autowalk : MonoBehaviour {
 		Walk();
 		
 		
-		if(tastatur)
+		if(tastatur && tot == false)
 		{
 			SwitchKeyBoard();
 		}

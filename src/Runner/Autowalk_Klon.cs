@@ -43,7 +43,7 @@ public class Autowalk_Klon : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The dead flag comes from the same kind of collider check as the player's, and it blocks
-		// touch moves.
+		// lane moves by key and touch.
 		if(died.collided)
 		{
 			tot = true;
@@ -55,7 +55,7 @@ public class Autowalk_Klon : MonoBehaviour {
 		currentscore = score.counter;
 		
 		
-		if(tastatur)
+		if(tastatur && tot == false)
 		{
 			SwitchKeyBoard();
 		}
