@@ -45,14 +45,13 @@ public static class Program
 		Make("DeleteAll").AddComponent<DeleteAll>();
 		var touch = Make("TouchButton").AddComponent<Touch>();
 		touch.Texture = Picture("touch button", 80, 80);
-		touch.EditorSize = 1f / 800;
 		touch.X = 40;
 		touch.Y = 440;
 		touch.OnClick = () => Debug.Log("Touch button clicked");
 		var elemente = Make("GUIElemente").AddComponent<GUIElemente>();
 		elemente.Texture = Picture("elemente button", 80, 80);
 		elemente.X = 700;
-		elemente.Y = 260;
+		elemente.Y = 100;
 		elemente.OnClick = () => Debug.Log("GUIElemente clicked");
 		elemente.OnDown = () => Debug.Log("GUIElemente down");
 		var half = Make("HalfButton", 5, -3);
@@ -204,7 +203,7 @@ public static class Program
 		screen.Texture = Picture("death screen", 100, 50);
 		screen.HorizontalOrientation = SterbeScreen.HOrientation.Center;
 		screen.VerticalOrientation = SterbeScreen.VOrientation.Center;
-		screen.EditorSize = 1f / 200;
+		screen.EditorSize = 0.5f;
 		screen.pressable = true;
 		screen.died = crashed;
 		var reload = death.AddComponent<ReloadLevel>();
@@ -294,7 +293,6 @@ public static class Program
 	{
 		var button = owner.AddComponent<GUIElements>();
 		button.Texture = Picture(name, 80, 80);
-		button.EditorSize = 1f / 800;
 		button.X = x;
 		return button;
 	}

@@ -68,13 +68,13 @@ void SetRect(){
 			// Any touch inside the rect counts. mousepressed only records touches, so with no
 			// mouse press and no touch inside, the pressed flag clears.
 			for(int i = 0; i < Input.touchCount; ++i) {
-				if(Rot.Contains(Input.touches[i].position)) {
+				if(Rot.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y))) {
 					pressedrot = true;
 					mousepressed = true;
 					car = 1;
 				}
 			}
-			if(Input.GetMouseButton(0) && Rot.Contains(Input.mousePosition)){
+			if(Input.GetMouseButton(0) && Rot.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 				pressedrot = true;
 				car = 1;
 			}else if(!mousepressed){
@@ -84,13 +84,13 @@ void SetRect(){
 		if(blaut && getblue>= 100){
 			bool mousepressed = false;
 			for(int i = 0; i < Input.touchCount; ++i) {
-				if(Blau.Contains(Input.touches[i].position)) {
+				if(Blau.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y))) {
 					pressedblau = true;
 					mousepressed = true;
 					car = 2;
 				}	
 			}
-			if(Input.GetMouseButton(0) && Blau.Contains(Input.mousePosition)){
+			if(Input.GetMouseButton(0) && Blau.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 				pressedblau = true;
 				car = 2;
 			}else if(!mousepressed){
@@ -101,13 +101,13 @@ void SetRect(){
 		if(gruent && getgreen>= 100){
 			bool mousepressed = false;
 			for(int i = 0; i < Input.touchCount; ++i) {
-				if(Gruen.Contains(Input.touches[i].position)) {
+				if(Gruen.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y))) {
 					pressedgruen = true;
 					mousepressed = true;
 					car = 3;
 				}
 			}
-			if(Input.GetMouseButton(0) && Gruen.Contains(Input.mousePosition)){
+			if(Input.GetMouseButton(0) && Gruen.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 				pressedgruen = true;
 				car = 3;
 			}else if(!mousepressed){

@@ -13,6 +13,7 @@ public class ShowHighScore : MonoBehaviour {
 	public float ctrlHeight = 30;
 	// Use this for initialization
 	void Start () {
+		HighScore = PlayerPrefs.GetInt ("HighScore");
 		Prefs ();
 		
 	}
@@ -31,7 +32,7 @@ public class ShowHighScore : MonoBehaviour {
 	}
 	/// <summary>
 	/// The saved "HighScore" is the field from before this call, because it is raised only
-	/// afterwards. Called from Start, it writes the starting value 0.
+	/// afterwards. Start reads the stored value into the field first, so it writes that back.
 	/// </summary>
 	void Prefs(){
 		PlayerPrefs.SetInt ("CurrentHighScore", currentscore);

@@ -46,7 +46,8 @@ public class SterbeScreen : MonoBehaviour
 		if (Texture != null) 
         {		
 			Rect screenRect = GetScreenRect();
-			Vector2 textureSize = new Vector2(Texture.width,Texture.height);
+			// In units of the texture's width: the picture is EditorSize of the screen width wide.
+			Vector2 textureSize = new Vector2(1f,(float)Texture.height/Texture.width);
 			Vector2 offset = Vector2.zero;
 			
 			switch (HorizontalOrientation) 
@@ -87,7 +88,7 @@ public class SterbeScreen : MonoBehaviour
 			
 			// Width and height both scale by Screen.width, so the aspect ratio holds on any
 			// screen. For example, a 64x32 texture on an 800 px wide screen with EditorSize 0.1
-			// draws 5120x2560.
+			// draws 80x40.
 			Rect rect = (new Rect(offset.x,offset.y,textureSize.x * Screen.width * EditorSize,textureSize.y * Screen.width * EditorSize));
 			if (pressable)
 			{
@@ -95,8 +96,8 @@ public class SterbeScreen : MonoBehaviour
 					for (int i=0; i<Input.touchCount; i++) {
 						Vector2 t = Input.touches[i].position;
 					    // Touch and mouse positions count y from the bottom, while the GUI rect
-					    // counts from the top, so y is flipped against the camera height.
-					    if (rect.Contains(new Vector2(t.x,screenRect.height-Input.touches[i].position.y))) {
+					    // counts from the top, so y is flipped against the screen height.
+					    if (rect.Contains(new Vector2(t.x,Screen.height-Input.touches[i].position.y))) {
 							pressed = true;
 							touched = true;
 						}	
@@ -106,7 +107,7 @@ public class SterbeScreen : MonoBehaviour
 					if (Input.touchCount == 0 && Input.GetMouseButton (0))
 					{	
 						Vector3 mouse = Input.mousePosition;
-						if (rect.Contains(new Vector2(mouse.x,screenRect.height-Input.mousePosition.y))) 
+						if (rect.Contains(new Vector2(mouse.x,Screen.height-Input.mousePosition.y))) 
 						{
 							pressed = true;
 							touched = true;

@@ -329,9 +329,8 @@ public class TextureScore : MonoBehaviour
 	/// </summary>
 	void FormRect()
 	{
-		// The single digit is centred with height/size/2 while its width is width/size, so it is
-		// only exactly centred on a square screen.
-		EinStelleRect = new Rect(Screen.width/2-Screen.height/size/2,Screen.height/4,Screen.width/size,Screen.height/size);
+		// The single digit is centred with half its width, width/size/2.
+		EinStelleRect = new Rect(Screen.width/2-Screen.width/size/2,Screen.height/4,Screen.width/size,Screen.height/size);
 		ZweiStelleRect = new Rect(Screen.width/2-(Screen.width/size),Screen.height/4,Screen.width/size,Screen.height/size);
 		ZweiStelleRect1 = new Rect(Screen.width/2,Screen.height/4,Screen.width/size,Screen.height/size);
 		DreiStelleRect = new Rect(Screen.width/2-(Screen.width/size)-(Screen.width/size),Screen.height/4,Screen.width/size,Screen.height/size);
@@ -340,14 +339,14 @@ public class TextureScore : MonoBehaviour
 		ScoreRect = new Rect((Screen.width-(Screen.width/sizeboards*4))/2,Screen.height/2-Screen.height/sizeboards-Screen.height/size,Screen.width/sizeboards*4,Screen.height/sizeboards);
 		HighScoreRect = new Rect((Screen.width-(Screen.width/sizeboards*8))/2,Screen.height/2,Screen.width/sizeboards*8,Screen.height/sizeboards);
 
-		EinFinRect = new Rect(Screen.width/2-Screen.height/size/2,Screen.height/2-Screen.height/size,Screen.width/size,Screen.height/size);
+		EinFinRect = new Rect(Screen.width/2-Screen.width/size/2,Screen.height/2-Screen.height/size,Screen.width/size,Screen.height/size);
 		ZweiFinRect = new Rect(Screen.width/2-(Screen.width/size),Screen.height/2-Screen.height/size,Screen.width/size,Screen.height/size);
 		ZweiFinRect1 = new Rect(Screen.width/2,Screen.height/2-Screen.height/size,Screen.width/size,Screen.height/size);
 		DreiFinRect = new Rect(Screen.width/2-(Screen.width/size)-(Screen.width/size),Screen.height/2-Screen.height/size,Screen.width/size,Screen.height/size);
 		DreiFinRect1 = new Rect(Screen.width/2-(Screen.width/size),Screen.height/2-Screen.height/size,Screen.width/size,Screen.height/size);
 		DreiFinRect2 = new Rect(Screen.width/2,Screen.height/2-Screen.height/size,Screen.width/size,Screen.height/size);
 
-		EinHighRect = new Rect(Screen.width/2-Screen.height/size/2,Screen.height/2+Screen.height/sizeboards,Screen.width/size,Screen.height/size);
+		EinHighRect = new Rect(Screen.width/2-Screen.width/size/2,Screen.height/2+Screen.height/sizeboards,Screen.width/size,Screen.height/size);
 		ZweiHighRect = new Rect(Screen.width/2-(Screen.width/size),Screen.height/2+Screen.height/sizeboards,Screen.width/size,Screen.height/size);
 		ZweiHighRect1 = new Rect(Screen.width/2,Screen.height/2+Screen.height/sizeboards,Screen.width/size,Screen.height/size);
 		DreiHighRect = new Rect(Screen.width/2-(Screen.width/size)-(Screen.width/size),Screen.height/2+Screen.height/sizeboards,Screen.width/size,Screen.height/size);

@@ -73,7 +73,8 @@ public class Touch : MonoBehaviour
         if (Texture != null)
         {
             var screenRect = GetScreenRect();
-            Vector2 size = new Vector2(Texture.width, Texture.height);
+            // In units of the texture's width: the button is EditorSize of the screen width wide.
+            Vector2 size = new Vector2(1f, (float)Texture.height / Texture.width);
 
             Vector2 position = Vector2.zero;
             switch (HorizontalOrientation)
@@ -82,8 +83,8 @@ public class Touch : MonoBehaviour
                     position.x = 0 + X;
                     break;
                 case HOrientation.Center:
-                    // Button width is texture width × Screen.width × EditorSize, so it scales with
-                    // screen width. Example: 64 × 1000 × 0.01 = 640 px.
+                    // Button width is Screen.width × EditorSize, so it scales with screen width.
+                    // Example: 1000 × 0.1 = 100 px.
                     position.x = screenRect.width / 2 - (size.x * Screen.width * EditorSize) / 2 + X;
                     break;
                 case HOrientation.Right:
@@ -125,7 +126,7 @@ public class Touch : MonoBehaviour
                 var touch = Input.touches[i];
 				// Touch y counts up from the bottom, while GUI rects count down from the top, so y
 				// is flipped.
-				var t = new Vector2(touch.position.x, screenRect.height-Input.touches[i].position.y);
+				var t = new Vector2(touch.position.x, Screen.height-Input.touches[i].position.y);
 				if (buttonRect.Contains(t))
                 {
 					if(!pressed){
@@ -141,7 +142,7 @@ public class Touch : MonoBehaviour
             // Editor
             if (Input.touchCount == 0 &&Input.GetMouseButton(0)){
                 Vector3 mousePosition = Input.mousePosition;
-                if (buttonRect.Contains( new Vector2(mousePosition.x,screenRect.height-Input.mousePosition.y) ))
+                if (buttonRect.Contains( new Vector2(mousePosition.x,Screen.height-Input.mousePosition.y) ))
                 {
 					if(!pressed){
 						OnClick();
@@ -157,10 +158,10 @@ public class Touch : MonoBehaviour
 			}
 
 
-	// 1 Finger 2 Seiten
+	// 1 Finger 2 Seiten: only a press on the button counts, so it keeps pressed set above.
 
 	if (Input.touchCount == 0 && Input.GetMouseButton (0)) {
-			if (LinksRect.Contains (new Vector2 (Input.mousePosition.x, screenRect.height - Input.mousePosition.y))) {
+			if (buttonRect.Contains (new Vector2 (Input.mousePosition.x, Screen.height - Input.mousePosition.y))) {
 				if (!pressed) {
 					OnClick ();
 				}

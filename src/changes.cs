@@ -32,7 +32,7 @@ public class changes : MonoBehaviour {
 	void OnGUI(){
 		if (collided.collided == true || show == true) {
 			showscore.normal.textColor = Color.black;
-			vector2 = GUI.skin.label.CalcSize (new GUIContent	("Second Tries: " + changesi));
+			vector2 = showscore.CalcSize (new GUIContent	("Second Tries: " + changesi));
 			y = vector2.y;
 			x = vector2.x;
 			if (right == true) {

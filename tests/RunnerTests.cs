@@ -95,8 +95,8 @@ public class RunnerTests : Play
 		Assert.Contains("GUI DrawTexture crash background (0, 200, 800, 200)", shown);
 		Assert.Contains("GUI DrawTexture replay (50, 450, 266, 133)", shown);
 		Assert.Contains("GUI DrawTexture second try (450, 450, 266, 133)", shown);
-		Assert.Contains("GUI DrawTexture 3 (375, 250, 66, 50)", shown);
-		Assert.Contains("GUI DrawTexture 3 (375, 340, 66, 50)", shown);
+		Assert.Contains("GUI DrawTexture 3 (367, 250, 66, 50)", shown);
+		Assert.Contains("GUI DrawTexture 3 (367, 340, 66, 50)", shown);
 		Assert.Contains("GUI Label \"Second Tries: 0\"", shown);
 		Assert.Contains("[8] timeScale 0", shown);
 	}
@@ -180,6 +180,11 @@ public class RunnerTests : Play
 		Assert.Contains("[61] GUI Label \"Second Tries: 0\" (0, 584, 10000, 10000)", shown);
 		Assert.Equal(2, Find<Score>("ScoreTexts").scorecount);
 		Assert.Equal(-3, PlayerPrefs.GetInt("Second Try"));
+
+		// A stored best score survives a lower run.
+		PlayerPrefs.SetInt("HighScore", 20);
+		Assert.Contains("[2] GUI Label \"High Score:20\"", Run("Runner2", "", Crash, "show", ""));
+		Assert.Equal(20, PlayerPrefs.GetInt("HighScore"));
 	}
 
 	[Fact]
@@ -195,9 +200,10 @@ public class RunnerTests : Play
 	[Fact]
 	public void R11_EscapeAndThePauseButtonTogglePauseAndClickLogsThePress()
 	{
-		var shown = Run("Runner1", "", "key Escape", "show", "", "mouse 760 40", "mouse 760 40", "show", "mouse 760 40", "show", "");
+		var shown = Run("Runner1", "", "key Escape", "", "show", "mouse 760 560", "mouse 760 560", "show", "mouse 760 560", "show", "");
 
-		Assert.Contains("[2] timeScale 0", shown);
+		// The pause holds while the car is alive.
+		Assert.Contains("[3] timeScale 0", shown);
 		Assert.Equal(1, Count(shown, "On Click"));
 		Assert.Equal(3, Count(shown, "On Down"));
 		// A held button toggles on every frame.
@@ -218,7 +224,10 @@ public class RunnerTests : Play
 	[Fact]
 	public void R12_TheMenuButtonLoadsTheStartMenu()
 	{
-		Assert.Contains("[3] LoadLevel 0", Run("Runner1", "", "mouse 40 40", ""));
+		var shown = Run("Runner1", "", "show", "mouse 40 560", "");
+
+		Assert.Contains("[1] GUI DrawTexture menu (0, 0, 80, 80)", shown);
+		Assert.Contains("[3] LoadLevel 0", shown);
 	}
 
 	[Fact]

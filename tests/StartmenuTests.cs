@@ -4,9 +4,9 @@ using Xunit;
 
 public class StartmenuTests : Play
 {
-	const string Red = "mouse 350 100";
+	const string Red = "mouse 350 500";
 	const string Blue = "mouse 400 280";
-	const string Green = "mouse 400 420";
+	const string Green = "mouse 400 180";
 
 	[Fact]
 	public void R1_StartButtonLoadsRunner1()
@@ -43,7 +43,7 @@ public class StartmenuTests : Play
 		Assert.Equal(2, PlayerPrefs.GetInt("Cars"));
 
 		PlayerPrefs.SetInt("GreenCar", 100);
-		var shown = Run("Startmenu", "touch 350 100 400 280 400 420", "show");
+		var shown = Run("Startmenu", "touch 350 500 400 280 400 180", "show");
 		Assert.Equal(3, PlayerPrefs.GetInt("Cars"));
 		Assert.Contains("GUI DrawTexture red car (300, 75, 200, 100)", shown);
 		Assert.Contains("GUI DrawTexture green car (300, 375, 200, 100)", shown);
@@ -77,32 +77,40 @@ public class StartmenuTests : Play
 	[Fact]
 	public void R17_TheTouchButtonAndGUIElementeClickOncePerPress()
 	{
-		var shown = Run("Startmenu", "mouse 80 120", "mouse 80 120", "", "mouse 80 120", "", "mouse 740 300", "mouse 740 300", "", "show");
+		var shown = Run("Startmenu", "mouse 80 120", "mouse 80 120", "", "mouse 80 120", "", "mouse 100 400", "", "mouse 740 460", "mouse 740 460", "", "show");
 
 		Assert.Equal(2, Count(shown, "Touch button clicked"));
 		Assert.Equal(1, Count(shown, "GUIElemente clicked"));
 		Assert.Equal(2, Count(shown, "GUIElemente down"));
 		Assert.Contains("GUI DrawTexture banner (240, 550, 320, 50)", shown);
 		Assert.Contains("GUI DrawTexture touch button (40, 440, 80, 80)", shown);
+
+		// A held press on a Touch button in the right half clicks once; GUIElemente needs no OnDown.
+		shown = Run("Startmenu", (Action)(() => { Find<Touch>("TouchButton").X = 500; Find<Runner.GUIElemente>("GUIElemente").OnDown = null; }),
+			Repeat("mouse 540 120", 3), "mouse 740 460");
+		Assert.Equal(1, Count(shown, "Touch button clicked"));
+		Assert.Contains("GUIElemente clicked", shown);
+		Assert.DoesNotContain("Exception", shown);
 	}
 
 	[Fact]
 	public void ANonPressableGUIElementeCallsNothing()
 	{
-		var shown = Run("Startmenu", (Action)(() => Find<Runner.GUIElemente>("GUIElemente").pressable = false), "mouse 740 300", "mouse 740 300", "show");
+		var shown = Run("Startmenu", (Action)(() => Find<Runner.GUIElemente>("GUIElemente").pressable = false), "mouse 740 460", "mouse 740 460", "show");
 
 		Assert.DoesNotContain("GUIElemente", shown);
-		Assert.Contains("GUI DrawTexture elemente button (700, 260, 80, 80)", shown);
+		Assert.Contains("GUI DrawTexture elemente button (700, 100, 80, 80)", shown);
 	}
 
 	[Fact]
 	public void R17_TouchHalfAndHitTestAnswerTheirPresses()
 	{
-		var shown = Run("Startmenu", "touch 100 300", "", "mouse 700 120", "");
+		Action held = () => Assert.True(Find<Runner.TouchHalf>("HalfButton").pressed);
+		var shown = Run("Startmenu", "touch 100 300", held, "", "touch 100 300", "mouse 700 120", "");
 
-		Assert.True(Find<Runner.TouchHalf>("HalfButton").pressed);
-		Assert.Contains("[1] PRessed", shown);
-		Assert.Contains("[4] test", shown);
-		Assert.Contains("[4] Pressed", shown);
+		Assert.Equal(2, Count(shown, "PRessed"));
+		Assert.False(Find<Runner.TouchHalf>("HalfButton").pressed);
+		Assert.Contains("[5] test", shown);
+		Assert.Contains("[5] Pressed", shown);
 	}
 }

@@ -39,6 +39,7 @@ public class Autowalk : MonoBehaviour {
 	public int faktor = 50;
 	
 	public bool tot;
+	bool wastot = true;
 	
 	// Use this for initialization
 	
@@ -59,11 +60,12 @@ public class Autowalk : MonoBehaviour {
 			tot = false;
 		}
 		
-		if(tot == false)
+		if(tot == false && wastot)
 		{
-			// Every frame the car is not dead, time scale is forced back to 1.
+			// Time scale goes back to 1 when the car starts or comes back alive, so a pause holds.
 			Time.timeScale = 1;
 		}
+		wastot = tot;
 		
 		currentscore = score.counter;
 		

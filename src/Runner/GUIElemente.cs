@@ -101,7 +101,7 @@ namespace Runner {
 					bool TouchIsIn = false;
 					for(int i=0;i<Input.touchCount;i++)
 					{
-						if (rect1.Contains(Input.touches[i].position) == true) { //Just runs in this if, when it's on the texture
+						if (rect1.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y)) == true) { //Just runs in this if, when it's on the texture
 							// OnClick fires only on the change from released to pressed; holding
 							// does not repeat it.
 							if (pressed == false) { //If it's pressed the first time yet
@@ -115,7 +115,7 @@ namespace Runner {
 					}
 					
 					//Mouse Update
-					if (Input.GetMouseButton(0) == true && rect1.Contains(Input.mousePosition)) { //Just if it's on
+					if (Input.GetMouseButton(0) == true && rect1.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))) { //Just if it's on
 						if (pressed == false) {
 							OnClick();
 						}
@@ -129,8 +129,8 @@ namespace Runner {
 					}
 					
 					// OnDown runs on every OnGUI pass while pressed, and OnGUI can run several
-					// times per frame.
-					if (pressed == true) {
+					// times per frame; only when a script has set it.
+					if (pressed == true && OnDown != null) {
 						OnDown();
 					}
 					

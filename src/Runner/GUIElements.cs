@@ -44,7 +44,8 @@ namespace Runner{
 			if(Texture != null){
 				Rect screenRect = GetScreenRect();
 				
-				Vector2 textureSize	= new Vector2(Texture.width, Texture.height);
+				// In units of the texture's width: the element is EditorSize of the screen width wide.
+				Vector2 textureSize	= new Vector2(1f, (float)Texture.height / Texture.width);
 				
 				Vector2 pos = Vector2.zero;
 				switch (HorizontalOrientation){
@@ -52,8 +53,8 @@ namespace Runner{
 					pos.x = 0f+X;
 					break;
 				case HOrientation.Center:
-					// Both axes scale by Screen.width so aspect is kept; a 100px texture at
-					// EditorSize 0.1 on a 800px screen is 8000px wide.
+					// Both axes scale by Screen.width so aspect is kept; a texture at
+					// EditorSize 0.1 on a 800px screen is 80px wide.
 					pos.x = (screenRect.width/2f) - ((textureSize.x*Screen.width*EditorSize)/2f)+X;
 					break;
 				case HOrientation.Right:
@@ -88,14 +89,14 @@ namespace Runner{
 				bool t = false;
 				bool wasPressed = pressed;
 				for (int i = 0;i < Input.touchCount; i++){
-					if (btRect.Contains(Input.touches[i].position)){
+					if (btRect.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y))){
 						pressed = true;
 						t = true;
 					}
 				}
-				// Mouse position has its origin at the bottom-left while the GUI rect is top-left,
-				// so hits only match when the element spans the mirrored position.
-				if (Input.GetMouseButton(0) && btRect.Contains(Input.mousePosition)){
+				// Touch and mouse positions have their origin at the bottom-left while the GUI rect is
+				// top-left, so y is flipped.
+				if (Input.GetMouseButton(0) && btRect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 					pressed = true;
 				}
 				else if (!t){
