@@ -117,8 +117,8 @@ public class TextureScore : MonoBehaviour
 	public bool further;
 	public bool used1;
 
-	private int jklö;
-	private int jkl;
+	private int currentcounter;
+	private int lastcounter;
 	private int jk;
 
 	public int j;
@@ -129,22 +129,22 @@ public class TextureScore : MonoBehaviour
 
 	void Update()
 	{
-		Achivemts();
+		Achievements();
 
 		// While the extra life is in use, any rise in the counter since the last frame marks that
 		// play has resumed and scoring again; further then hides the crash panel.
 		if (used)
 		{
-			jklö = currentscore.counter;
+			currentcounter = currentscore.counter;
 			
-			if (jklö > jkl)
+			if (currentcounter > lastcounter)
 			{
 				further = true;
 			}
 			
-			// jkl holds the previous frame's counter so the comparison above detects a rise, not a
-			// level.
-			jkl = jklö;
+			// lastcounter holds the previous frame's counter so the comparison above detects a rise,
+			// not a level.
+			lastcounter = currentcounter;
 		}
 
 		// The stored count of extra lives is re-read every frame, so the local decrement below
@@ -195,7 +195,7 @@ public class TextureScore : MonoBehaviour
 		Scores();
 
 		getInt();
-		SSplit();
+		SplitHighScore();
 		whichTexture();
 		whichTextureHighScore();
 		Countdown();
@@ -678,7 +678,7 @@ public class TextureScore : MonoBehaviour
 	/// Splits the best score into decimal digits; 457 gives 0, 4, 5, 7. Values of 1000 and up keep
 	/// only their last three digits in i3h..i1h.
 	/// </summary>
-	void SSplit()
+	void SplitHighScore()
 	{
 		i4h = HighScore / 1000;
 		i3h = HighScore % 1000 / 100;
@@ -702,21 +702,21 @@ public class TextureScore : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Touch and mouse are both polled; a touch inside a button sets jk so the mouse branch does
-	/// not clear the flag on the same frame.
+	/// Touch and mouse are both polled; a touch inside a button sets touched so the mouse branch
+	/// does not clear the flag on the same frame.
 	/// </summary>
 	void Touches()
 	{
 		if(used == false)
 		{
-			bool jk = false;
+			bool touched = false;
 
 			for(int i = 0; i < Input.touchCount; i++)
 			{
 				if(ReplayRectKlone.Contains( Input.touches[i].position))
 				{
 					pressedretry=true;
-					jk=true;
+					touched=true;
 				}
 			}
 
@@ -724,7 +724,7 @@ public class TextureScore : MonoBehaviour
 			{
 				pressedretry = true;
 			}
-			else if(jk == false)
+			else if(touched == false)
 			{
 				pressedretry=false;
 			}
@@ -732,14 +732,14 @@ public class TextureScore : MonoBehaviour
 
 		if(change)
 		{
-			bool jk = false;
+			bool touched = false;
 			
 			for(int i = 0; i < Input.touchCount; i++)
 			{
 				if(SecondTryRectKlone.Contains( Input.touches[i].position))
 				{
 					pressedsecond=true;
-					jk=true;
+					touched=true;
 					used = true;
 				}
 			}
@@ -758,7 +758,7 @@ public class TextureScore : MonoBehaviour
 					further = true;
 				}
 			}
-			else if(jk==false)
+			else if(touched==false)
 			{
 				pressedsecond=false;
 			}
@@ -768,14 +768,14 @@ public class TextureScore : MonoBehaviour
 		// the countdown finished.
 		if(used == true && used1 == true)
 		{
-			bool jk = false;
+			bool touched = false;
 			
 			for(int i = 0; i < Input.touchCount; i++)
 			{
 				if(finishedRectKlone.Contains( Input.touches[i].position))
 				{
 					pressedretry1=true;
-					jk=true;
+					touched=true;
 				}
 			}
 			
@@ -783,7 +783,7 @@ public class TextureScore : MonoBehaviour
 			{
 				pressedretry1 = true;
 			}
-			else if(jk==false)
+			else if(touched==false)
 			{
 				pressedretry1=false;
 			}
@@ -795,7 +795,7 @@ public class TextureScore : MonoBehaviour
 	/// Achievements fire every frame the score sits at a threshold, and the score is submitted
 	/// every frame after a crash, so the receivers must tolerate repeats.
 	/// </summary>
-	void Achivemts()
+	void Achievements()
 	{
 		if(currentscorei == 30)
 		{
