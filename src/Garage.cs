@@ -64,53 +64,53 @@ void SetRect(){
 	}
 	void Touch(){
 		if(rott){
-			bool mousepressed = false;
-			// Any touch inside the rect counts. mousepressed only records touches, so with no
+			bool touched = false;
+			// Any touch inside the rect counts. touched only records touches, so with no
 			// mouse press and no touch inside, the pressed flag clears.
 			for(int i = 0; i < Input.touchCount; ++i) {
 				if(Rot.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y))) {
 					pressedrot = true;
-					mousepressed = true;
+					touched = true;
 					car = 1;
 				}
 			}
 			if(Input.GetMouseButton(0) && Rot.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 				pressedrot = true;
 				car = 1;
-			}else if(!mousepressed){
+			}else if(!touched){
 				pressedrot = false;
 			}
 		}
 		if(blaut && getblue>= 100){
-			bool mousepressed = false;
+			bool touched = false;
 			for(int i = 0; i < Input.touchCount; ++i) {
 				if(Blau.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y))) {
 					pressedblau = true;
-					mousepressed = true;
+					touched = true;
 					car = 2;
 				}	
 			}
 			if(Input.GetMouseButton(0) && Blau.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 				pressedblau = true;
 				car = 2;
-			}else if(!mousepressed){
+			}else if(!touched){
 				pressedblau = false;
 			}
 		}
 
 		if(gruent && getgreen>= 100){
-			bool mousepressed = false;
+			bool touched = false;
 			for(int i = 0; i < Input.touchCount; ++i) {
 				if(Gruen.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y))) {
 					pressedgruen = true;
-					mousepressed = true;
+					touched = true;
 					car = 3;
 				}
 			}
 			if(Input.GetMouseButton(0) && Gruen.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 				pressedgruen = true;
 				car = 3;
-			}else if(!mousepressed){
+			}else if(!touched){
 				pressedgruen = false;
 			}
 		}

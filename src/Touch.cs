@@ -118,7 +118,7 @@ public class Touch : MonoBehaviour
             
 			Rect buttonRect = new Rect(position.x, position.y, size.x * Screen.width * EditorSize, size.y * Screen.width * EditorSize);
 
-            bool pressed2 = false;
+            bool touched = false;
 
             // Larger than one frame pressed is working on android, for one frame pressed use GetMouseButtonDown
             for (var i = 0; i < Input.touchCount; ++i)
@@ -135,7 +135,7 @@ public class Touch : MonoBehaviour
 					}
 					pressed = true;
 					// This marks a touch hit, so the mouse branches below do not clear pressed.
-					pressed2 = true;
+					touched = true;
                 }
             }
 
@@ -149,11 +149,11 @@ public class Touch : MonoBehaviour
 					}
 					pressed = true;
 				} else {
-					if (!pressed2) 
+					if (!touched) 
 						pressed = false;
 				}
 			} else {
-				if (!pressed2) 
+				if (!touched) 
 					pressed = false;
 			}
 
@@ -169,11 +169,11 @@ public class Touch : MonoBehaviour
 
 					Debug.Log ("Pressed");
 			} else {
-					if (!pressed2)
+					if (!touched)
 						pressed = false;
 				}
 		} else {
-				if (!pressed2)
+				if (!touched)
 					pressed = false;
 			}
 

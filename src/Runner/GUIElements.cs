@@ -86,12 +86,12 @@ namespace Runner{
 				Rect btRect = new Rect(pos.x,pos.y,textureSize.x * Screen.width * EditorSize, textureSize.y * Screen.width * EditorSize);
 
 				// A mouse miss must not clear a press set by a touch this frame.
-				bool t = false;
+				bool touched = false;
 				bool wasPressed = pressed;
 				for (int i = 0;i < Input.touchCount; i++){
 					if (btRect.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y))){
 						pressed = true;
-						t = true;
+						touched = true;
 					}
 				}
 				// Touch and mouse positions have their origin at the bottom-left while the GUI rect is
@@ -99,7 +99,7 @@ namespace Runner{
 				if (Input.GetMouseButton(0) && btRect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 					pressed = true;
 				}
-				else if (!t){
+				else if (!touched){
 					pressed = false;
 				}
 				// OnClick runs once when a press begins, and only when a script has set it.

@@ -53,7 +53,7 @@ public class TouchHalf : MonoBehaviour
 	}
 
 	void OnGUI() {
-		bool pressed2 = false;
+		bool touched = false;
 
 		if (left == true) {
 			GUI.DrawTexture (LeftRect,links);
@@ -68,11 +68,11 @@ public class TouchHalf : MonoBehaviour
 						Debug.Log("PRessed");
 				}
 				pressed = true;
-				pressed2 = true;
+				touched = true;
 			}
 		}
 		// Released once no touch is on the left half.
-		if (!pressed2) pressed = false;
+		if (!touched) pressed = false;
 
 
 	}

@@ -26,7 +26,7 @@ public class TouchScreenSide : MonoBehaviour
 		// Rebuilt every frame so that resolution or rotation changes apply.
 		LinksRect = new Rect (0, 0, Screen.width / 2, Screen.height);
 		RechtsRect = new Rect (Screen.width / 2, 0, Screen.width / 2, Screen.height);
-		GetTouchd ();
+		GetTouched ();
 	}
 
 	void OnGUI() {
@@ -40,37 +40,37 @@ public class TouchScreenSide : MonoBehaviour
 
 	}
 
-	void GetTouchd(){
+	void GetTouched(){
 		if (linksb == true) {
-			bool notchanged = false;
+			bool touched = false;
 			for (int i = 0; i < Input.touchCount; i++) {				
 				// Touch and mouse positions are used unflipped. These rects span the full height,
 				// so only x decides the half.
 				if (LinksRect.Contains (Input.touches [i].position)) {
 					pressedleft = true;
 					Debug.Log ("links");
-					notchanged = true;
+					touched = true;
 				} 
 			}
 			if (Input.GetMouseButton (0) && LinksRect.Contains (Input.mousePosition)) {
 				pressedleft = true;
-			}else if(notchanged !=true) {
+			}else if(touched !=true) {
 				pressedleft = false;
 			}
 		}
 
 		if (rechtsb == true) {
-			bool notchanged = false;
+			bool touched = false;
 			for (int i = 0; i < Input.touchCount; i++) {
 				if (RechtsRect.Contains (Input.touches [i].position)) {
 					pressedright = true;
-					notchanged = true;
+					touched = true;
 					Debug.Log ("Rechts");
 				}
 			}
 			if (Input.GetMouseButton (0) && RechtsRect.Contains (Input.mousePosition)) {
 				pressedright = true;
-			}else if(notchanged !=true) {
+			}else if(touched !=true) {
 				pressedright = false;
 			}
 		}

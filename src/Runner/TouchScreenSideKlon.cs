@@ -25,7 +25,7 @@ public class TouchScreenSideKlon : MonoBehaviour
 		// Recomputed every frame to follow screen size changes.
 		LinksRect = new Rect (0, 0, Screen.width / 2, Screen.height);
 		RechtsRect = new Rect (Screen.width / 2, 0, Screen.width / 2, Screen.height);
-		GetTouchd ();
+		GetTouched ();
 	}
 
 	void OnGUI() {
@@ -39,36 +39,36 @@ public class TouchScreenSideKlon : MonoBehaviour
 
 	}
 
-	void GetTouchd(){
+	void GetTouched(){
 		if (linksb == true) {
-			bool notchanged = false;
+			bool touched = false;
 			for (int i = 0; i < Input.touchCount; i++) {				
 				// No y flip is needed here, because both halves cover the full screen height.
 				if (LinksRect.Contains (Input.touches [i].position)) {
 					pressedleft = true;
 					Debug.Log ("links");
-					notchanged = true;
+					touched = true;
 				} 
 			}
 			if (Input.GetMouseButton (0) && LinksRect.Contains (Input.mousePosition)) {
 				pressedleft = true;
-			}else if(notchanged !=true) {
+			}else if(touched !=true) {
 				pressedleft = false;
 			}
 		}
 
 		if (rechtsb == true) {
-			bool notchanged = false;
+			bool touched = false;
 			for (int i = 0; i < Input.touchCount; i++) {
 				if (RechtsRect.Contains (Input.touches [i].position)) {
 					pressedright = true;
-					notchanged = true;
+					touched = true;
 					Debug.Log ("Rechts");
 				}
 			}
 			if (Input.GetMouseButton (0) && RechtsRect.Contains (Input.mousePosition)) {
 				pressedright = true;
-			}else if(notchanged !=true) {
+			}else if(touched !=true) {
 				pressedright = false;
 			}
 		}
