@@ -47,7 +47,7 @@ namespace Runner {
 			
 			if (this.Texture != null) //Just if we have one
 			{
-				Rect rect = GetScreenRect(); //Got the rect we need
+				Rect screenRect = GetScreenRect(); //Got the rect we need
 				
 				Vector2 TextureSize = new Vector2(this.Texture.width,this.Texture.height); //Just the size of the Texturewidth/ Height
 				Vector2 pos = Vector2.zero; //The position we want to know
@@ -61,10 +61,10 @@ namespace Runner {
 					break;
 				// Center example: width 800, texture 100, Scale 2 and X 0 give 400 - 100 = 300.
 				case HOrientation.Center:
-					pos.x = rect.width/2-TextureSize.x*Scale/2 + this.X;
+					pos.x = screenRect.width/2-TextureSize.x*Scale/2 + this.X;
 					break;
 				case HOrientation.Right:
-					pos.x = rect.width-TextureSize.x*Scale + this.X;
+					pos.x = screenRect.width-TextureSize.x*Scale + this.X;
 					break;
 				// Unknown values fall through to Absolute.
 				default:
@@ -80,11 +80,11 @@ namespace Runner {
 					pos.y = 0 + this.Y;
 					break;
 				case VOrientation.Center:
-					pos.y = rect.height/2-TextureSize.y*Scale/2 + this.Y;
+					pos.y = screenRect.height/2-TextureSize.y*Scale/2 + this.Y;
 					break;
 				// Bottom example: height 600 and a texture 50 high at Scale 1 give 550, plus Y.
 				case VOrientation.Bottom:
-					pos.y = rect.height-TextureSize.y*Scale + this.Y;
+					pos.y = screenRect.height-TextureSize.y*Scale + this.Y;
 					break;
 				default:
 				case VOrientation.Absolute:
@@ -93,7 +93,7 @@ namespace Runner {
 				}
 				
 				// The rect, on whiech to draw the texture
-				Rect rect1 = new Rect(pos.x,pos.y,TextureSize.x*Scale,TextureSize.y*Scale);
+				Rect textureRect = new Rect(pos.x,pos.y,TextureSize.x*Scale,TextureSize.y*Scale);
 				
 				// A non-pressable element is still drawn but never raises OnClick or OnDown.
 				if (this.pressable) //Everthing about clicking, touch and mouse
@@ -101,7 +101,7 @@ namespace Runner {
 					bool TouchIsIn = false;
 					for(int i=0;i<Input.touchCount;i++)
 					{
-						if (rect1.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y)) == true) { //Just runs in this if, when it's on the texture
+						if (textureRect.Contains(new Vector2(Input.touches[i].position.x, Screen.height - Input.touches[i].position.y)) == true) { //Just runs in this if, when it's on the texture
 							// OnClick fires only on the change from released to pressed; holding
 							// does not repeat it.
 							if (pressed == false) { //If it's pressed the first time yet
@@ -115,7 +115,7 @@ namespace Runner {
 					}
 					
 					//Mouse Update
-					if (Input.GetMouseButton(0) == true && rect1.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))) { //Just if it's on
+					if (Input.GetMouseButton(0) == true && textureRect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))) { //Just if it's on
 						if (pressed == false) {
 							OnClick();
 						}
@@ -136,7 +136,7 @@ namespace Runner {
 					
 				}
 				
-				GUI.DrawTexture(rect1,this.Texture); //Draw the Texture
+				GUI.DrawTexture(textureRect,this.Texture); //Draw the Texture
 				
 				
 			}

@@ -4,10 +4,10 @@ namespace Runner{
 public class HitTest : MonoBehaviour {
 		public bool isPressed;
 		public Vector3 vector3;
-	private Texture test;
+	private Texture links;
 	public TouchHalf lefttexture;
 	void Update(){
-		test = lefttexture.links;
+		links = lefttexture.links;
 		
 	}
 	void Start () {
