@@ -43,9 +43,6 @@ public float ScreenDPI;
 		// value is already stored when a crash happens.
 		if (score >= highscore){
 			highscore = score;}
-		Rect endRect = new Rect(Screen.width/2,Screen.height/2,1000,1000);
-		Rect currentRect = new Rect (0, 0, 1000, 1000);
-		Rect midRect = new Rect (width,height, Screen.width/10,Screen.height/10);
 		PlayerPrefs.SetInt ("HighScore",highscore);
 	}
 	
@@ -68,7 +65,6 @@ public float ScreenDPI;
 		vector = GUI.skin.label.CalcSize(new GUIContent ("Score:      "+score.ToString ()));
 		endwidth = vector2.x;
 		endwidthy = vector2.y;
-		float middl = vector.x;
 		if(collidera.collided == true){
 			// Shown only after a crash. y centres the block on the height measured with the
 			// default label skin, not with showscore.

@@ -97,7 +97,7 @@ public class SterbeScreen : MonoBehaviour
 						Vector2 t = Input.touches[i].position;
 					    // Touch and mouse positions count y from the bottom, while the GUI rect
 					    // counts from the top, so y is flipped against the screen height.
-					    if (rect.Contains(new Vector2(t.x,Screen.height-Input.touches[i].position.y))) {
+					    if (rect.Contains(new Vector2(t.x,Screen.height-t.y))) {
 							pressed = true;
 							touched = true;
 						}	
@@ -107,7 +107,7 @@ public class SterbeScreen : MonoBehaviour
 					if (Input.touchCount == 0 && Input.GetMouseButton (0))
 					{	
 						Vector3 mouse = Input.mousePosition;
-						if (rect.Contains(new Vector2(mouse.x,Screen.height-Input.mousePosition.y))) 
+						if (rect.Contains(new Vector2(mouse.x,Screen.height-mouse.y))) 
 						{
 							pressed = true;
 							touched = true;

@@ -126,7 +126,7 @@ public class Touch : MonoBehaviour
                 var touch = Input.touches[i];
 				// Touch y counts up from the bottom, while GUI rects count down from the top, so y
 				// is flipped.
-				var t = new Vector2(touch.position.x, Screen.height-Input.touches[i].position.y);
+				var t = new Vector2(touch.position.x, Screen.height-touch.position.y);
 				if (buttonRect.Contains(t))
                 {
 					if(!pressed){
@@ -142,7 +142,7 @@ public class Touch : MonoBehaviour
             // Editor
             if (Input.touchCount == 0 &&Input.GetMouseButton(0)){
                 Vector3 mousePosition = Input.mousePosition;
-                if (buttonRect.Contains( new Vector2(mousePosition.x,Screen.height-Input.mousePosition.y) ))
+                if (buttonRect.Contains( new Vector2(mousePosition.x,Screen.height-mousePosition.y) ))
                 {
 					if(!pressed){
 						OnClick();

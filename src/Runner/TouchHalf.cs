@@ -62,7 +62,7 @@ public class TouchHalf : MonoBehaviour
 		for (var i = 0; i < Input.touchCount; ++i) {   
 			var touch = Input.touches [i];
 			// Flips touch y into GUI coordinates.
-			var t = new Vector2 (touch.position.x, Screen.height-Input.touches[i].position.y);
+			var t = new Vector2 (touch.position.x, Screen.height-touch.position.y);
 			if (LeftRect.Contains (t)) {
 				if (!pressed) {
 						Debug.Log("PRessed");
