@@ -6,11 +6,11 @@ public class Counter : MonoBehaviour {
 	public bool colider;
 	public int sendint = 1;
 	public string tag = "Player";
-	bool boolean;
+	bool entered;
 	
 	// Update is called once per frame
 	void Update () {
-		if(boolean)
+		if(entered)
 		{
 			if(colider)
 			{
@@ -26,11 +26,11 @@ public class Counter : MonoBehaviour {
 		if (tag == "Player" || other.gameObject.CompareTag(tag))
 		{
 		
-		if(boolean)
+		if(entered)
 		{
-			boolean = false;
+			entered = false;
 		}
-		boolean = true;
+		entered = true;
 		
 		// Receivers of ApplyDamage are optional; level1 counts every accepted entry.
 		other.gameObject.SendMessage("ApplyDamage", sendint, SendMessageOptions.DontRequireReceiver);
