@@ -33,8 +33,8 @@ public class GameManager : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButtonUp(0))
 		{
-			var p1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            Vector2 touchPos = new Vector2(p1.x, p1.y);
+			var worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            Vector2 touchPos = new Vector2(worldPoint.x, worldPoint.y);
 			// Only a release that lands on the try-again button's collider restarts the game;
 			// releases anywhere else do nothing.
 			if(buttonTryAgainLoser.GetComponent<Collider2D>() == Physics2D.OverlapPoint(touchPos))

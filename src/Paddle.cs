@@ -11,11 +11,11 @@ public class Paddle : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButton(0))
 		{
-			var p1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			var worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// Touches outside x -3 to 6 leave the paddle where it is instead of clamping it.
-			if(p1.x < -3 || p1.x > 6)
+			if(worldPoint.x < -3 || worldPoint.x > 6)
 				return;
-			transform.position = new Vector3(p1.x, transform.position.y);
+			transform.position = new Vector3(worldPoint.x, transform.position.y);
 		}
 	}
 }

@@ -629,10 +629,10 @@ public class TextureScore : MonoBehaviour
 	{
 		if(abc == true)
 		{
-			GameObject test = GameObject.FindWithTag("Player");
+			GameObject player = GameObject.FindWithTag("Player");
 			if(xyz)
 			{
-				test.transform.position += new Vector3(0, upy, 0);
+				player.transform.position += new Vector3(0, upy, 0);
 				xyz = false;
 			}
 			if(timef >= 1f)
